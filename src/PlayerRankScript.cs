@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Component with no fields and no methods.
+/// </summary>
+public class PlayerRankScript : MonoBehaviour {
+
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class XpCounter : MonoBehaviour
+{
+
+
+
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
