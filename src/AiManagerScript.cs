@@ -33,9 +33,10 @@ public class AiManagerScript : MonoBehaviour
     {
 
         // With int arguments Random.Range leaves out the maximum, so only WitchPositions 0 to 3
-        // are used; position and rotation are drawn separately and can come from different points.
-        Witch.transform.position = WitchPositions[Random.Range(0, 4)].position;
-        Witch.transform.rotation = WitchPositions[Random.Range(0, 4)].rotation;
+        // are used; the witch stands at the drawn point and faces the way it faces.
+        Transform point = WitchPositions[Random.Range(0, 4)];
+        Witch.transform.position = point.position;
+        Witch.transform.rotation = point.rotation;
         Witch.SetActive(true);
         DogBarking.SetActive(true);
         // The first waypoint is drawn from 1 to 8.

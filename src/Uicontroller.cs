@@ -271,9 +271,8 @@ public class UIController : MonoBehaviour {
     }
 
     /// <summary>
-    /// After 30.6 s of scaled time the fader shows and the game slows to 0.001. Invoke also runs on
-    /// scaled time, so its 7 s takes about 7000 real seconds at that scale unless something else
-    /// resets timeScale.
+    /// After 30.6 s of scaled time the fader shows and the game slows to 0.001. Invoke runs on scaled
+    /// time, so its delay is scaled the same way and the fader goes 7 real seconds later.
     /// </summary>
     IEnumerator DogStory()
     {
@@ -282,7 +281,7 @@ public class UIController : MonoBehaviour {
         gamemanagerObj.DogFader.SetActive(true);
         Time.timeScale = 0.001f;
         gamemanagerObj.NotEnimies[1].SetActive(false);
-        Invoke("afterdogstory", 7f);
+        Invoke("afterdogstory", 7f * Time.timeScale);
 
     }
     void afterdogstory()

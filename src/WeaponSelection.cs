@@ -220,8 +220,7 @@ public class WeaponSelection : MonoBehaviour
                 Debug.Log("came here");
                 timecount += speed;
                 float yRotation = Mathf.Lerp(currentangle, targertAngle, timecount);
-                // Quaternion x and z components are passed here, not Euler angles.
-                gunParent.transform.eulerAngles = new Vector3(gunParent.transform.rotation.x, yRotation, gunParent.transform.rotation.z);
+                gunParent.transform.eulerAngles = new Vector3(gunParent.transform.eulerAngles.x, yRotation, gunParent.transform.eulerAngles.z);
                 yield return new WaitForSeconds(0.05f);
             } while (timecount < 1);
         
@@ -393,7 +392,7 @@ public class WeaponSelection : MonoBehaviour
 	{
 		notEnoughCash.SetActive(false);
 		mainCanvas.interactable = true;
-		MainUIController.Instance.OnClickStore ();
+		this.gameObject.GetComponent<ManuMhanger>().OpenShop ();
 	}
 
 	public void OnClickBuyGrenade()

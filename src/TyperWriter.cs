@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The text that FaderScript fades; it has no behaviour of its own.
+/// </summary>
+public class TyperWriter : MonoBehaviour {
+
+}
