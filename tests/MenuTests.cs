@@ -190,6 +190,7 @@ public class MenuTests : Play
         string save = System.IO.Path.GetTempFileName();
         System.IO.File.WriteAllText(save, "Sounds string True\n");
         PlayerPrefs.Load(save);
+        System.IO.File.Delete(save);
         Do("click Menu sounds");
         Assert.Equal("Click", Get<AudioSource>("Menu").playedOnce.name);
     }
