@@ -50,7 +50,7 @@ public static class Scenes
     }
 
     /// <summary>Fills a field as the inspector does, private [SerializeField] ones too.</summary>
-    public static void Field(object target, string name, object value)
+    static void Field(object target, string name, object value)
     {
         target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
