@@ -121,7 +121,7 @@ public static class Commands
         output.WriteLine(go.name + (go.activeInHierarchy ? " active" : go.activeSelf ? " inactive (parent off)" : " inactive") + ", tag " + go.tag);
         foreach (var c in go.GetComponents<Component>())
         {
-            var members = c.GetType().GetFields(Members).Where(f => f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(UnityEngine.Object))
+            var members = c.GetType().GetFields(Members)
                 .Select(f => f.Name + "=" + Format(f.GetValue(c)))
                 .Concat(c.GetType().GetProperties(Members).Where(p => p.DeclaringType.IsSubclassOf(typeof(Component)))
                 .Select(p => p.Name + "=" + Format(p.GetValue(c))));
