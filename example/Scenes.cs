@@ -327,13 +327,16 @@ public static class Scenes
             witchAi.WitchPositions[i].eulerAngles = new Vector3(0f, 45f + 90f * i, 0f);
         }
 
-        var enemy = Obj("Zombie");
-        enemy.transform.position = new Vector3(10f, 0f, 20f);
-        var enemyAi = enemy.AddComponent<AI>();
-        enemyAi.factionNum = 2;
-        enemyAi.runSpeed = 4f;
-        enemyAi.runAnimSpeed = 1.5f;
-        Obj("ZombieFlesh", enemy, true, "Flesh").AddComponent<BoxCollider>();
+        foreach (var (name, x, speed) in new[] { ("Zombie", 10f, 4f), ("Zombie2", 14f, 6f) })
+        {
+            var enemy = Obj(name);
+            enemy.transform.position = new Vector3(x, 0f, 20f);
+            var enemyAi = enemy.AddComponent<AI>();
+            enemyAi.factionNum = 2;
+            enemyAi.runSpeed = speed;
+            enemyAi.runAnimSpeed = speed / 4f + 0.5f;
+            Obj(name + "Flesh", enemy, true, "Flesh").AddComponent<BoxCollider>();
+        }
 
         var water = Obj("PoisonWater");
         water.AddComponent<AudioSource>();

@@ -1,15 +1,15 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
-/// A placed cross stops a "Flesh" enemy by setting its faction to 1 and its run speeds to 0, and
-/// restores them on exit or after 20 s.
+/// A placed cross stops each "Flesh" enemy that enters by setting its faction to 1 and its run speeds
+/// to 0, and restores them on exit or after 20 s.
 /// </summary>
 public class Cross : MonoBehaviour
 {
-    GameObject ChangeValue;
-    private float _runspeed;
-    private float _runAnimSpeed;
+    private Dictionary<AI, float> _runspeed = new Dictionary<AI, float>();
+    private Dictionary<AI, float> _runAnimSpeed = new Dictionary<AI, float>();
     // Use this for initialization
     void Start()
     {
@@ -20,14 +20,13 @@ public class Cross : MonoBehaviour
         if (other.gameObject.tag == "Flesh")
         {
             Debug.Log("Detection");
-            // The speeds are stored before they are zeroed so that exit or timeout can put them
-            // back; only one enemy's values are kept at a time.
-            _runspeed = other.gameObject.GetComponentInParent<AI>().runSpeed;
-            _runAnimSpeed = other.gameObject.GetComponentInParent<AI>().runAnimSpeed;
+            // The speeds are stored for each enemy before they are zeroed so that exit or timeout
+            // can put them back.
+            _runspeed[other.gameObject.GetComponentInParent<AI>()] = other.gameObject.GetComponentInParent<AI>().runSpeed;
+            _runAnimSpeed[other.gameObject.GetComponentInParent<AI>()] = other.gameObject.GetComponentInParent<AI>().runAnimSpeed;
             other.gameObject.GetComponentInParent<AI>().factionNum = 1;
             other.gameObject.GetComponentInParent<AI>().runSpeed = 0;
             other.gameObject.GetComponentInParent<AI>().runAnimSpeed = 0;
-            ChangeValue = other.gameObject;
         }
     }
     void OnTriggerExit(Collider other)
@@ -36,21 +35,23 @@ public class Cross : MonoBehaviour
         {
             Debug.Log("Detection");
             other.gameObject.GetComponentInParent<AI>().factionNum = 2;
-            ChangeValue.gameObject.GetComponentInParent<AI>().runSpeed = _runspeed;
-            ChangeValue.gameObject.GetComponentInParent<AI>().runAnimSpeed = _runAnimSpeed;
-            ChangeValue = other.gameObject;
+            other.gameObject.GetComponentInParent<AI>().runSpeed = _runspeed[other.gameObject.GetComponentInParent<AI>()];
+            other.gameObject.GetComponentInParent<AI>().runAnimSpeed = _runAnimSpeed[other.gameObject.GetComponentInParent<AI>()];
         }
     }
     IEnumerator DestroyCross()
     {
-        // After 20 s the last enemy that was touched gets faction 2 and its stored speeds back,
+        // After 20 s every enemy that was touched gets faction 2 and its stored speeds back,
         // and then the cross is removed.
         yield return new WaitForSeconds(20);
-        if (ChangeValue != null)
+        foreach (AI ChangeValue in _runspeed.Keys)
         {
-            ChangeValue.GetComponentInParent<AI>().factionNum = 2;
-            ChangeValue.gameObject.GetComponentInParent<AI>().runSpeed = _runspeed;
-            ChangeValue.gameObject.GetComponentInParent<AI>().runAnimSpeed = _runAnimSpeed;
+            if (ChangeValue != null)
+            {
+                ChangeValue.factionNum = 2;
+                ChangeValue.runSpeed = _runspeed[ChangeValue];
+                ChangeValue.runAnimSpeed = _runAnimSpeed[ChangeValue];
+            }
         }
 
         Destroy(gameObject);

@@ -56,9 +56,8 @@ public class Frustum : MonoBehaviour
             if (Player.GetComponent<FPSPlayer>().RedImageEffectBool == false)
             {
 
-                // This is 0.09 per frame, so the rate depends on frame rate, e.g. about 5.4 per
-                // second at 60 fps.
-                Player.GetComponent<FPSPlayer>().ApplyDamage(.09f, null, false);
+                // 5.4 per second whatever the frame rate, e.g. 0.09 per frame at 60 fps.
+                Player.GetComponent<FPSPlayer>().ApplyDamage(5.4f * Time.deltaTime, null, false);
                 if (laughl == false)
                 {
                     laughl = true;

@@ -7,6 +7,7 @@ public class PosionWater : MonoBehaviour
     public FPSPlayer PlayerHealthObj;
     public AudioClip WaterBubble;
     private bool counter;
+    private Coroutine damageRoutine;
     [HideInInspector]
     public AudioSource WaterClip;
 
@@ -26,7 +27,7 @@ public class PosionWater : MonoBehaviour
         {
             counter = true;
             WaterClip.Play();
-            StartCoroutine(ApplyDamage());
+            damageRoutine = StartCoroutine(ApplyDamage());
         }
     }
     void OnTriggerExit(Collider other)
@@ -35,15 +36,14 @@ public class PosionWater : MonoBehaviour
         {
             WaterClip.Stop();
             counter = false;
-            StopCoroutine(ApplyDamage());
+            StopCoroutine(damageRoutine);
         }
     }
 
     IEnumerator ApplyDamage()
     {
         
-        // The loop ends when leaving the trigger clears counter; the wait already in progress
-        // still finishes first.
+        // Leaving the trigger clears counter and stops the loop, even mid-wait.
         while (counter)
         {
             ApplyDamageToPlayerByWater();

@@ -235,11 +235,12 @@ public class Spwaner : MonoBehaviour
 
     /// <summary>
     /// This is not stack recursion. Each coroutine starts the next after 8 seconds, so it repeats
-    /// while this object is active.
+    /// while this object is active. A loop already running is stopped first, so only one runs.
     /// </summary>
     public void RecursiveMethordForSpiderSpawning()
     {
-        StartCoroutine(ISpier());
+        StopCoroutine("ISpier");
+        StartCoroutine("ISpier");
     }
     public void SpierSpawner()
     {

@@ -214,7 +214,8 @@ public class UIController : MonoBehaviour {
                 EnemyHealthTextWitch.text = ((int)Enemies[3].hitPoints).ToString();
                 // A hit point value above 5000 would push fill past 1, and Image clamps it.
                 EnemyHealthBarWitch.fillAmount = Enemies[3].hitPoints / 5000f;
-                StartCoroutine(ShowHealthOfEnemyWitch());
+                StopCoroutine("ShowHealthOfEnemyWitch");
+                StartCoroutine("ShowHealthOfEnemyWitch");
                 CounterWitch = false;
                 currntHealthWitch = Enemies[3].hitPoints;
             }
@@ -229,7 +230,8 @@ public class UIController : MonoBehaviour {
             {
                 EnemyHealthTextDemon.text = ((int)Enemies[2].hitPoints).ToString();
                 EnemyHealthBarDemon.fillAmount = Enemies[2].hitPoints / 4500f;
-                StartCoroutine(ShowHealthOfEnemyDemon());
+                StopCoroutine("ShowHealthOfEnemyDemon");
+                StartCoroutine("ShowHealthOfEnemyDemon");
                 CounterDemon = false;
                 currntHealthDemon = Enemies[2].hitPoints;
             }
@@ -244,7 +246,8 @@ public class UIController : MonoBehaviour {
             {
                 EnemyHealthTextTree.text = ((int)Enemies[1].hitPoints).ToString();
                 EnemyHealthBarTree.fillAmount = Enemies[1].hitPoints / 2000f;
-                StartCoroutine(ShowHealthOfEnemyTree());
+                StopCoroutine("ShowHealthOfEnemyTree");
+                StartCoroutine("ShowHealthOfEnemyTree");
                 CounterTree = false;
                 currntHealthTree = Enemies[1].hitPoints;
             }
@@ -259,7 +262,8 @@ public class UIController : MonoBehaviour {
             {
                 EnemyHealthTextSpider.text = ((int)Enemies[0].hitPoints).ToString();
                 EnemyHealthBarSpider.fillAmount = Enemies[0].hitPoints / 3500f;
-                StartCoroutine(ShowHealthOfEnemySpider());
+                StopCoroutine("ShowHealthOfEnemySpider");
+                StartCoroutine("ShowHealthOfEnemySpider");
                 Counter = false;
                 currntHealth = Enemies[0].hitPoints;
             }
@@ -383,8 +387,8 @@ public class UIController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows a boss bar for 5.5 s. A hit during that window starts a second coroutine, and the
-    /// first one to finish hides the bar.
+    /// Shows a boss bar for 5.5 s. A hit during that window stops the running coroutine and starts
+    /// it again, so the bar hides 5.5 s after the last hit.
     /// </summary>
     IEnumerator ShowHealthOfEnemySpider()
     {
@@ -430,7 +434,8 @@ public class UIController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The pause dialog appears at once, but time freezes only after 1 s of scaled time.
+	/// The pause dialog appears at once, but time freezes only after 1 s of scaled time, unless the
+	/// game is unpaused before then.
 	/// </summary>
 	public void OnCLickPause()
 	{
@@ -451,6 +456,7 @@ public class UIController : MonoBehaviour {
     public void OnCLickUnPause()
 	{
 		source.Play();
+		CancelInvoke("timeZero");
 		Time.timeScale = 1f;
 		pauseDialog.SetActive(false);
 	}

@@ -109,6 +109,8 @@ public class GameplayTests : Play
         Do("click UI OnCLickUnPause");
         Assert.Equal(1f, Time.timeScale);
         Assert.False(On("PauseDialog"));
+        Do("click UI OnCLickPause", "wait 0.5", "click UI OnCLickUnPause", "wait 1");
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
@@ -202,6 +204,19 @@ public class GameplayTests : Play
     }
 
     [Fact]
+    public void G9_CrossHoldsTwoEnemiesAndFreesEach()
+    {
+        PlayerPrefs.SetInt("Cross", 1);
+        Do("load Gameplay", "click UI CrossBtn", "enter CrossPrefab(Clone) ZombieFlesh", "enter CrossPrefab(Clone) Zombie2Flesh");
+        AI first = Get<AI>("Zombie"), second = Get<AI>("Zombie2");
+        Do("exit CrossPrefab(Clone) Zombie2Flesh");
+        Assert.Equal((1, 0f, 0f), (first.factionNum, first.runSpeed, first.runAnimSpeed));
+        Assert.Equal((2, 6f, 2f), (second.factionNum, second.runSpeed, second.runAnimSpeed));
+        Do("wait 20");
+        Assert.Equal((2, 4f, 1.5f), (first.factionNum, first.runSpeed, first.runAnimSpeed));
+    }
+
+    [Fact]
     public void G10_FreeTheDog()
     {
         Do("load Gameplay", "click DogCage OpenGate");
@@ -263,6 +278,8 @@ public class GameplayTests : Play
     {
         Do("load Gameplay", "set Spider CharacterDamage.hitPoints 3000", "wait 60");
         Assert.Equal(5, Count("MinionPrefab(Clone)"));
+        Do("set Spider CharacterDamage.hitPoints 2900", "wait 8.1");
+        Assert.Equal(6, Count("MinionPrefab(Clone)"));
     }
 
     [Fact]
@@ -334,6 +351,8 @@ public class GameplayTests : Play
         Do("exit PoisonWater Player", "wait 4");
         Assert.False(Get<AudioSource>("PoisonWater").isPlaying);
         Assert.Equal(98f, Get<FPSPlayer>("Player").hitPoints);
+        Do("enter PoisonWater Player", "wait 1", "exit PoisonWater Player", "enter PoisonWater Player", "wait 1.5");
+        Assert.Equal(96f, Get<FPSPlayer>("Player").hitPoints);
     }
 
     [Fact]
@@ -344,11 +363,12 @@ public class GameplayTests : Play
         Save("Spider", "Tree", "Demon");
         Do("wait 0.1", "set WitchMesh1 SkinnedMeshRenderer.isVisible true");
         Assert.True(On("RedImage") && On("EyeImage"));
-        Assert.Equal(99.91f, Get<FPSPlayer>("Player").hitPoints, 0.001f);
+        Do("wait 1");
+        Assert.Equal(100f - 5.4f * 31 / 30, Get<FPSPlayer>("Player").hitPoints, 0.001f);
         Assert.False(Get<Animator>("VisionButton").enabled);
         Do("set UI UIController._carryAblePlantVision 3", "set Player FPSPlayer.RedImageEffectBool true");
         Assert.True(Get<Animator>("VisionButton").enabled);
-        Assert.Equal(99.82f, Get<FPSPlayer>("Player").hitPoints, 0.001f);
+        Assert.Equal(100f - 5.4f * 32 / 30, Get<FPSPlayer>("Player").hitPoints, 0.001f);
         Do("set WitchMesh1 SkinnedMeshRenderer.isVisible false");
         Assert.False(On("RedImage") || On("EyeImage") || Get<Animator>("VisionButton").enabled);
     }

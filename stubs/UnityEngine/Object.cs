@@ -103,12 +103,15 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
+        public Coroutine StartCoroutine(string methodName) => Host.StartCoroutine(this, methodName);
         public void StopCoroutine(IEnumerator routine) => Host.StopCoroutine(this, routine);
+        public void StopCoroutine(string methodName) => Host.StopCoroutine(this, methodName);
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null) routine.done = true;
         }
         public void Invoke(string methodName, float time) => Host.Invoke(this, methodName, time);
+        public void CancelInvoke(string methodName) => Host.CancelInvoke(this, methodName);
         public static void print(object message) => Debug.Log(message);
 
         internal override Component Copy()
@@ -147,6 +150,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string name;
         internal double resumeAt;
         internal long frame;
         internal bool done;
