@@ -327,14 +327,14 @@ public static class Scenes
             witchAi.WitchPositions[i].eulerAngles = new Vector3(0f, 45f + 90f * i, 0f);
         }
 
-        foreach (var (name, x, speed) in new[] { ("Zombie", 10f, 4f), ("Zombie2", 14f, 6f) })
+        foreach (var (name, x, speed, animSpeed) in new[] { ("Zombie", 10f, 4f, 1.5f), ("Zombie2", 14f, 6f, 2f) })
         {
             var enemy = Obj(name);
             enemy.transform.position = new Vector3(x, 0f, 20f);
             var enemyAi = enemy.AddComponent<AI>();
             enemyAi.factionNum = 2;
             enemyAi.runSpeed = speed;
-            enemyAi.runAnimSpeed = speed / 4f + 0.5f;
+            enemyAi.runAnimSpeed = animSpeed;
             Obj(name + "Flesh", enemy, true, "Flesh").AddComponent<BoxCollider>();
         }
 
