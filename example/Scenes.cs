@@ -75,7 +75,7 @@ public static class Scenes
         services.AddComponent<InAppManager>();
         var menu = Obj("Menu");
         var shop = menu.AddComponent<WeaponSelection>();
-        var tabs = menu.AddComponent<ManuMhanger>();
+        var tabs = menu.AddComponent<MenuManager>();
         menu.AddComponent<AudioSource>();
         shop.clicksound = new AudioClip { name = "Click" };
         shop.selected = new Sprite { name = "Selected" };

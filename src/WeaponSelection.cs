@@ -283,12 +283,12 @@ public class WeaponSelection : MonoBehaviour
                     }
                     else
                     {
-                        this.gameObject.GetComponent<ManuMhanger>().Shop.SetActive(true);
-                        this.gameObject.GetComponent<ManuMhanger>().Weapon.SetActive(false);
-                        this.gameObject.GetComponent<ManuMhanger>().UperGunSelection.SetActive(false);
-                        this.gameObject.GetComponent<ManuMhanger>().weapon.GetComponent<CanvasGroup>().alpha = 0;
-                        this.gameObject.GetComponent<ManuMhanger>()._weapon.GetComponent<Image>().sprite = this.gameObject.GetComponent<ManuMhanger>()._shop.GetComponent<Image>().sprite;
-                        this.gameObject.GetComponent<ManuMhanger>()._shop.GetComponent<Image>().sprite = this.gameObject.GetComponent<ManuMhanger>().SelectedImage.sprite;
+                        this.gameObject.GetComponent<MenuManager>().Shop.SetActive(true);
+                        this.gameObject.GetComponent<MenuManager>().Weapon.SetActive(false);
+                        this.gameObject.GetComponent<MenuManager>().UperGunSelection.SetActive(false);
+                        this.gameObject.GetComponent<MenuManager>().weapon.GetComponent<CanvasGroup>().alpha = 0;
+                        this.gameObject.GetComponent<MenuManager>()._weapon.GetComponent<Image>().sprite = this.gameObject.GetComponent<MenuManager>()._shop.GetComponent<Image>().sprite;
+                        this.gameObject.GetComponent<MenuManager>()._shop.GetComponent<Image>().sprite = this.gameObject.GetComponent<MenuManager>().SelectedImage.sprite;
                     }
                 }
                 else {
@@ -309,12 +309,12 @@ public class WeaponSelection : MonoBehaviour
                 }
                 else
                 {
-                    this.gameObject.GetComponent<ManuMhanger>().Shop.SetActive(true);
-                    this.gameObject.GetComponent<ManuMhanger>().Weapon.SetActive(false);
-                    this.gameObject.GetComponent<ManuMhanger>().UperGunSelection.SetActive(false);
-                    this.gameObject.GetComponent<ManuMhanger>().weapon.GetComponent<CanvasGroup>().alpha = 0;
-                    this.gameObject.GetComponent<ManuMhanger>()._weapon.GetComponent<Image>().sprite = this.gameObject.GetComponent<ManuMhanger>()._shop.GetComponent<Image>().sprite;
-                    this.gameObject.GetComponent<ManuMhanger>()._shop.GetComponent<Image>().sprite = this.gameObject.GetComponent<ManuMhanger>().SelectedImage.sprite;
+                    this.gameObject.GetComponent<MenuManager>().Shop.SetActive(true);
+                    this.gameObject.GetComponent<MenuManager>().Weapon.SetActive(false);
+                    this.gameObject.GetComponent<MenuManager>().UperGunSelection.SetActive(false);
+                    this.gameObject.GetComponent<MenuManager>().weapon.GetComponent<CanvasGroup>().alpha = 0;
+                    this.gameObject.GetComponent<MenuManager>()._weapon.GetComponent<Image>().sprite = this.gameObject.GetComponent<MenuManager>()._shop.GetComponent<Image>().sprite;
+                    this.gameObject.GetComponent<MenuManager>()._shop.GetComponent<Image>().sprite = this.gameObject.GetComponent<MenuManager>().SelectedImage.sprite;
                 }
             }
             else
@@ -392,7 +392,7 @@ public class WeaponSelection : MonoBehaviour
 	{
 		notEnoughCash.SetActive(false);
 		mainCanvas.interactable = true;
-		this.gameObject.GetComponent<ManuMhanger>().OpenShop ();
+		this.gameObject.GetComponent<MenuManager>().OpenShop ();
 	}
 
 	public void OnClickBuyGrenade()

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// Switches the menu between the weapon selection tab and the shop tab, and opens the unlock-all
 /// purchase prompt.
 /// </summary>
-public class ManuMhanger : MonoBehaviour {
+public class MenuManager : MonoBehaviour {
 
     public GameObject Shop, Weapon, UperGunSelection;
     public Image SelectedImage;
