@@ -137,12 +137,12 @@ public static class Scenes
         }
     }
 
-    static Spwaner Boss(string name, float hitPoints, Spwaner.SpwanCounter type, GameObject parent, GameObject zombie, GameObject minion, Vector3 position)
+    static Spawner Boss(string name, float hitPoints, Spawner.BossType type, GameObject parent, GameObject zombie, GameObject minion, Vector3 position)
     {
         var boss = Obj(name, parent);
         boss.transform.position = position;
         boss.AddComponent<AI>().factionNum = 2;
-        var spawner = boss.AddComponent<Spwaner>();
+        var spawner = boss.AddComponent<Spawner>();
         spawner.DamageScript = boss.AddComponent<CharacterDamage>();
         spawner.DamageScript.hitPoints = hitPoints;
         spawner.EnemyType = type;
@@ -226,10 +226,10 @@ public static class Scenes
         var minion = Prefab("MinionPrefab");
         minion.AddComponent<AI>().factionNum = 2;
         var treeGroup = hud.TreeotherThenArray = Obj("TreeGroup");
-        var spider = Boss("Spider", 3500f, Spwaner.SpwanCounter.Spider, null, zombie, minion, new Vector3(60f, 0f, 10f));
-        var tree = Boss("TreeBoss", 2000f, Spwaner.SpwanCounter.Tree, treeGroup, zombie, minion, new Vector3(-50f, 0f, 80f));
-        var demon = Boss("Demon", 4500f, Spwaner.SpwanCounter.Demon, null, zombie, minion, new Vector3(20f, 0f, 140f));
-        var witch = Boss("Witch", 5000f, Spwaner.SpwanCounter.Witch, null, zombie, minion, new Vector3(0f, 0f, 200f));
+        var spider = Boss("Spider", 3500f, Spawner.BossType.Spider, null, zombie, minion, new Vector3(60f, 0f, 10f));
+        var tree = Boss("TreeBoss", 2000f, Spawner.BossType.Tree, treeGroup, zombie, minion, new Vector3(-50f, 0f, 80f));
+        var demon = Boss("Demon", 4500f, Spawner.BossType.Demon, null, zombie, minion, new Vector3(20f, 0f, 140f));
+        var witch = Boss("Witch", 5000f, Spawner.BossType.Witch, null, zombie, minion, new Vector3(0f, 0f, 200f));
         tree.Tree = tree.gameObject;
         tree.gameObject.AddComponent<RemoveBody>().enabled = false;
         tree.gameObject.AddComponent<Animator>();

@@ -131,7 +131,7 @@ public class TreeFuckingTree : MonoBehaviour
             MainTree.GetComponent<RemoveBody>().enabled = true;
             MainTree.GetComponent<AI>().enabled = false;
             mainTree = false;
-            // Spwaner's Tree branch sets the same key. The ragdoll and task UI appear only if
+            // Spawner's Tree branch sets the same key. The ragdoll and task UI appear only if
             // neither has already done so.
             if (PlayerPrefs.GetInt("Tree") == 0)
             {

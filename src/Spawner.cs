@@ -6,13 +6,13 @@ using UnityEngine.UI;
 /// Boss component. Each hit spawns a zombie and keeps a minion loop running. Its death sets a
 /// PlayerPrefs flag and ticks the matching quest task.
 /// </summary>
-public class Spwaner : MonoBehaviour
+public class Spawner : MonoBehaviour
 {
 
 
 
 
-    public SpwanCounter EnemyType;
+    public BossType EnemyType;
 
 
     public CharacterDamage DamageScript;
@@ -27,7 +27,7 @@ public class Spwaner : MonoBehaviour
     public int MaxSpawnerEnemey;
     public int CurrentEnemySpawned;
 
-    public enum SpwanCounter {
+    public enum BossType {
         Spider,
         Tree,
         Demon,
@@ -52,7 +52,7 @@ public class Spwaner : MonoBehaviour
 
 		// This runs every frame while dead. The PlayerPrefs check means the task marker is
 		// switched on only the first time, even across sessions, since the flag persists.
-		if (EnemyType == SpwanCounter.Spider && gameObject.GetComponent<CharacterDamage>().hitPoints <= 0) {
+		if (EnemyType == BossType.Spider && gameObject.GetComponent<CharacterDamage>().hitPoints <= 0) {
 			if (PlayerPrefs.GetInt ("Spider") == 0) {
 				UIController.instence.TaskListMarkers [2].SetActive (true);
 			}
@@ -65,7 +65,7 @@ public class Spwaner : MonoBehaviour
 			enableTreeTask = false;
 		}
         // The Tree type checks the separate Tree object's health, not its own.
-        if (EnemyType == SpwanCounter.Tree  && Tree.GetComponent<CharacterDamage>().hitPoints <=0)
+        if (EnemyType == BossType.Tree  && Tree.GetComponent<CharacterDamage>().hitPoints <=0)
             {
             if (PlayerPrefs.GetInt("Tree") == 0)
             {
@@ -75,7 +75,7 @@ public class Spwaner : MonoBehaviour
             }
             PlayerPrefs.SetInt("Tree", 1);
         }
-        if (EnemyType == SpwanCounter.Demon && gameObject.GetComponent<CharacterDamage>().hitPoints <= 0)
+        if (EnemyType == BossType.Demon && gameObject.GetComponent<CharacterDamage>().hitPoints <= 0)
         {
             if (PlayerPrefs.GetInt("Demon") == 0)
             {
@@ -86,7 +86,7 @@ public class Spwaner : MonoBehaviour
             }
             PlayerPrefs.SetInt("Demon", 1);
         }
-        if (EnemyType == SpwanCounter.Witch && gameObject.GetComponent<CharacterDamage>().hitPoints <= 0)
+        if (EnemyType == BossType.Witch && gameObject.GetComponent<CharacterDamage>().hitPoints <= 0)
         {
             if (PlayerPrefs.GetInt("Witch") == 0)
             {
@@ -105,7 +105,7 @@ public class Spwaner : MonoBehaviour
         // the same hit is not counted twice.
         if (Health > DamageScript.hitPoints)
         {
-            if (EnemyType == SpwanCounter.Spider)
+            if (EnemyType == BossType.Spider)
             {
 
                 // The first hit leaves the minion count alone. Every later hit sets it to 3, e.g.
@@ -132,7 +132,7 @@ public class Spwaner : MonoBehaviour
 
 
             }
-            if (EnemyType == SpwanCounter.Demon)
+            if (EnemyType == BossType.Demon)
             {
 
                 if (counter > 0)
@@ -155,7 +155,7 @@ public class Spwaner : MonoBehaviour
 
 
             }
-            if (EnemyType == SpwanCounter.Witch)
+            if (EnemyType == BossType.Witch)
             {
 
                 if (counter > 0)
@@ -178,7 +178,7 @@ public class Spwaner : MonoBehaviour
 
 
             }
-            if (EnemyType == SpwanCounter.Tree)
+            if (EnemyType == BossType.Tree)
             {
 
                 if (counter > 0)
@@ -239,28 +239,28 @@ public class Spwaner : MonoBehaviour
     /// </summary>
     public void RecursiveMethordForSpiderSpawning()
     {
-        StopCoroutine("ISpier");
-        StartCoroutine("ISpier");
+        StopCoroutine("ISpider");
+        StartCoroutine("ISpider");
     }
     public void SpierSpawner()
     {
         // Once the cap is reached, ticks keep coming but spawn nothing.
         if (CurrentEnemySpawned < MaxSpawnerEnemey)
         {
-            if(EnemyType==SpwanCounter.Tree)
+            if(EnemyType==BossType.Tree)
             {
                 Instantiate(LittleSpiderSpwner, ZombiePosition.position, Quaternion.identity);
             }
-            if(EnemyType == SpwanCounter.Witch)
+            if(EnemyType == BossType.Witch)
             {
                 Instantiate(LittleSpiderSpwner, ZombiePosition.position, Quaternion.identity);
 
             }
-            if(EnemyType == SpwanCounter.Demon)
+            if(EnemyType == BossType.Demon)
             {
                 Instantiate(LittleSpiderSpwner, ZombiePosition.position, Quaternion.identity);
             }
-            if (EnemyType == SpwanCounter.Spider)
+            if (EnemyType == BossType.Spider)
             {
                 // Spiders spawn minions at the boss itself; the other types spawn at
                 // ZombiePosition.
@@ -288,7 +288,7 @@ public class Spwaner : MonoBehaviour
         ZombieSpawner();
     }
 
-    IEnumerator ISpier()
+    IEnumerator ISpider()
     {
 
         yield return new WaitForSeconds(8);
