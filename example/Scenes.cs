@@ -309,7 +309,7 @@ public static class Scenes
         game.Fader.AddComponent<CanvasGroup>().alpha = 0f;
         var fader = game.Fader.AddComponent<FaderScript>();
         fader.TextIn = true;
-        fader.Text = Add<TyperWriter>("IntroText", game.Fader);
+        fader.Text = Add<TypeWriter>("IntroText", game.Fader);
         Field(fader, "enableObjects", new[] { Obj("IntroControls", null, false) });
         Field(fader, "disableThemWhenItsEnable", new[] { fader.Text.gameObject });
 
@@ -340,7 +340,7 @@ public static class Scenes
 
         var water = Obj("PoisonWater");
         water.AddComponent<AudioSource>();
-        var poison = water.AddComponent<PosionWater>();
+        var poison = water.AddComponent<PoisonWater>();
         poison.PlayerHealthObj = hud.player;
         poison.WaterBubble = new AudioClip { name = "Bubbles" };
         Add<TreeDamage>("TreeDamage").Player = hud.player;
@@ -348,7 +348,7 @@ public static class Scenes
         node.TreeAnim = Add<Animator>("NodeTree");
         node.Node = Obj("Node");
         node.Node.AddComponent<BoxCollider>().enabled = false;
-        var plants = Add<respwan>("PlantSpawner");
+        var plants = Add<Respawn>("PlantSpawner");
         plants.plant = Prefab("PlantPrefab");
         plants.pos = Obj("PlantPoint").transform;
         plants.pos.position = new Vector3(5f, 0f, 12f);

@@ -7,7 +7,7 @@ public class FaderScript : MonoBehaviour {
     private CanvasGroup Canvas_Group;
     public bool TextIn;
     public bool TextOut;
-    public TyperWriter Text;
+    public TypeWriter Text;
 
     [SerializeField]
     private GameObject[] enableObjects;

@@ -3,6 +3,6 @@ using UnityEngine;
 /// <summary>
 /// The text that FaderScript fades; it has no behaviour of its own.
 /// </summary>
-public class TyperWriter : MonoBehaviour {
+public class TypeWriter : MonoBehaviour {
 
 }

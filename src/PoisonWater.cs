@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class PosionWater : MonoBehaviour
+public class PoisonWater : MonoBehaviour
 {
 
     public FPSPlayer PlayerHealthObj;

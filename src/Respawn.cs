@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class respwan : MonoBehaviour
+public class Respawn : MonoBehaviour
 {
     public GameObject plant;
     public Transform pos;
