@@ -31,13 +31,13 @@ public class CageDoor : MonoBehaviour {
             PlayerPrefs.SetInt("DogPosition", 1);
             // Every freed cage raises PlayerLevel by one, and the XP text shows the new value.
             PlayerPrefs.SetInt("PlayerLevel", PlayerPrefs.GetInt("PlayerLevel") + 1);
-            UIController.instence.XpTextOfplayer.text = "" + PlayerPrefs.GetInt("PlayerLevel");
-            UIController.instence.TaskListMarkers[1].SetActive(true);
+            UIController.instance.XpTextOfplayer.text = "" + PlayerPrefs.GetInt("PlayerLevel");
+            UIController.instance.TaskListMarkers[1].SetActive(true);
         }
         if (gameObject.tag == "HumanCage")
         {
             PlayerPrefs.SetInt("PlayerLevel", PlayerPrefs.GetInt("PlayerLevel") + 1);
-            UIController.instence.XpTextOfplayer.text = "" + PlayerPrefs.GetInt("PlayerLevel");
+            UIController.instance.XpTextOfplayer.text = "" + PlayerPrefs.GetInt("PlayerLevel");
             Human.GetComponent<AI>().waypointGroup = Humanway;
             Human.GetComponent<CharacterDamage>().enabled = true;
             DogAi.GetComponent<AI>().enabled = true;
@@ -64,7 +64,7 @@ public class CageDoor : MonoBehaviour {
         HumanAnimations2.GetComponent<Animator>().SetInteger("AnimState", 2);
         HumanAnimations3.GetComponent<Animator>().SetInteger("AnimState", 2);
         PlayerPrefs.SetInt("SaveHumans", 1);
-        UIController.instence.TaskListMarkers[0].SetActive(true);
+        UIController.instance.TaskListMarkers[0].SetActive(true);
         yield return new WaitForSeconds(30.3f);
         Human.SetActive(false);
         Human2.SetActive(false);

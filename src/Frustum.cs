@@ -40,7 +40,7 @@ public class Frustum : MonoBehaviour
 
             // The vision button pulses only once at least 3 plants are carried. Its scale is reset
             // so a stopped animation does not leave it mid-pulse.
-            if (UIController.instence._carryAblePlantVision >= 3)
+            if (UIController.instance._carryAblePlantVision >= 3)
             {
                 VisionBtn.GetComponent<Animator>().enabled = true;
 

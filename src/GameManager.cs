@@ -57,7 +57,7 @@ public class GameManager : MonoBehaviour {
             // Index 0 of NotEnimies and Cage is the human captives, and index 1 is the dog.
             NotEnimies[0].SetActive(false);
             Cage[0].SetActive(false);
-            UIController.instence.TaskListMarkers[0].SetActive(true);
+            UIController.instance.TaskListMarkers[0].SetActive(true);
 
         }
         // DogPosition 1 means the dog was freed and follows the player: it is moved to the spawn
@@ -69,46 +69,46 @@ public class GameManager : MonoBehaviour {
             NotEnimies[1].SetActive(true);
             DogAi.GetComponent<AI>().followPlayer = true;
             Cage[1].SetActive(false);
-            UIController.instence.TaskListMarkers[1].SetActive(true);
+            UIController.instance.TaskListMarkers[1].SetActive(true);
         }
         // DogPosition 2 hides the dog and its cage but still marks the task as done.
         if (PlayerPrefs.GetInt("DogPosition") == 2)
         {
             NotEnimies[1].SetActive(false);
             Cage[1].SetActive(false);
-            UIController.instence.TaskListMarkers[1].SetActive(true);
+            UIController.instance.TaskListMarkers[1].SetActive(true);
         }
         // AllEnemies goes in the order spider, tree, demon, witch; a saved 1 hides that boss.
         if (PlayerPrefs.GetInt("Spider") == 1)
         {
             AllEnemies[0].SetActive(false);
-            UIController.instence.TaskListMarkers[2].SetActive(true);
+            UIController.instance.TaskListMarkers[2].SetActive(true);
         }
         if (PlayerPrefs.GetInt("Spider") == 1 && PlayerPrefs.GetInt("DogPosition") == 1)
         {
             // TaskList[3] opens either when the spider is beaten and the dog follows, or when the
             // tree is beaten.
-            UIController.instence.TaskList[3].SetActive(true);
+            UIController.instance.TaskList[3].SetActive(true);
         }
         if (PlayerPrefs.GetInt("Tree") == 1)
         {
             AllEnemies[1].SetActive(false);
-            UIController.instence.TaskListMarkers[3].SetActive(true);
-            UIController.instence.TaskList[3].SetActive(true);
-            UIController.instence.TaskList[4].SetActive(true);
+            UIController.instance.TaskListMarkers[3].SetActive(true);
+            UIController.instance.TaskList[3].SetActive(true);
+            UIController.instance.TaskList[4].SetActive(true);
         }
         if (PlayerPrefs.GetInt("Demon") == 1)
         {
             AllEnemies[2].SetActive(false);
             // Beating the demon turns on the witch's map marker.
             AllEnemies[3].GetComponent<MapMarker>().enabled = true;
-            UIController.instence.TaskListMarkers[4].SetActive(true);
-            UIController.instence.TaskList[5].SetActive(true);
+            UIController.instance.TaskListMarkers[4].SetActive(true);
+            UIController.instance.TaskList[5].SetActive(true);
         }
         if (PlayerPrefs.GetInt("Witch") == 1)
         {
             AllEnemies[3].SetActive(false);
-            UIController.instence.TaskListMarkers[5].SetActive(true);
+            UIController.instance.TaskListMarkers[5].SetActive(true);
         }
         Fader.SetActive(true);
         // The wolf sound first plays 10 s after the scene loads.

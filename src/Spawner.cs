@@ -54,14 +54,14 @@ public class Spawner : MonoBehaviour
 		// switched on only the first time, even across sessions, since the flag persists.
 		if (EnemyType == BossType.Spider && gameObject.GetComponent<CharacterDamage>().hitPoints <= 0) {
 			if (PlayerPrefs.GetInt ("Spider") == 0) {
-				UIController.instence.TaskListMarkers [2].SetActive (true);
+				UIController.instance.TaskListMarkers [2].SetActive (true);
 			}
 			PlayerPrefs.SetInt ("Spider", 1);
 				}
 		// The tree task appears only after the spider is done and DogPosition is 1. The bool stops
 		// it being set again every frame.
 		if (PlayerPrefs.GetInt ("Spider") == 1 && PlayerPrefs.GetInt("DogPosition")==1 && enableTreeTask) {
-			UIController.instence.TaskList [3].SetActive (true);
+			UIController.instance.TaskList [3].SetActive (true);
 			enableTreeTask = false;
 		}
         // The Tree type checks the separate Tree object's health, not its own.
@@ -69,8 +69,8 @@ public class Spawner : MonoBehaviour
             {
             if (PlayerPrefs.GetInt("Tree") == 0)
             {
-                UIController.instence.TaskList[4].SetActive(true);
-                UIController.instence.TaskListMarkers[3].SetActive(true);
+                UIController.instance.TaskList[4].SetActive(true);
+                UIController.instance.TaskListMarkers[3].SetActive(true);
 
             }
             PlayerPrefs.SetInt("Tree", 1);
@@ -79,8 +79,8 @@ public class Spawner : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Demon") == 0)
             {
-                UIController.instence.TaskList[5].SetActive(true);
-                UIController.instence.TaskListMarkers[4].SetActive(true);
+                UIController.instance.TaskList[5].SetActive(true);
+                UIController.instance.TaskListMarkers[4].SetActive(true);
                 Tree.GetComponent<MapMarker>().enabled =true;
 
             }
@@ -90,7 +90,7 @@ public class Spawner : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Witch") == 0)
             {
-                UIController.instence.TaskListMarkers[5].SetActive(true);
+                UIController.instance.TaskListMarkers[5].SetActive(true);
                 LevelComplete.SetActive(true);
 
                 AddsManager.Instance.LogEvent("GameComplete");

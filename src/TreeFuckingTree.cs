@@ -135,8 +135,8 @@ public class TreeFuckingTree : MonoBehaviour
             // neither has already done so.
             if (PlayerPrefs.GetInt("Tree") == 0)
             {
-                UIController.instence.TaskList[4].SetActive(true);
-                UIController.instence.TaskListMarkers[3].SetActive(true);
+                UIController.instance.TaskList[4].SetActive(true);
+                UIController.instance.TaskListMarkers[3].SetActive(true);
                 Instantiate(TreeRagDoll, OldTree.position, OldTree.rotation);
             }
             PlayerPrefs.SetInt("Tree", 1);

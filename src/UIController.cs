@@ -50,7 +50,7 @@ public class UIController : MonoBehaviour {
 	/// Set in Awake to the component on this object, so a later UIController in another scene
 	/// replaces it.
 	/// </summary>
-	public static UIController instence = null;
+	public static UIController instance = null;
 	public Slider sensitivitySlider;
 	/// <summary>
 	/// Indexed by boss: 0 spider, 1 tree, 2 demon, 3 witch. Awake and Update read all four, so the
@@ -120,7 +120,7 @@ public class UIController : MonoBehaviour {
         // A pause, game over or the dog story may have left timeScale at 0 or 0.001 before a
         // reload, so it is reset here.
         Time.timeScale = 1;
-        instence = this.gameObject.GetComponent<UIController>();
+        instance = this.gameObject.GetComponent<UIController>();
         currntHealth = Enemies[0].hitPoints;
         currntHealthTree = Enemies[1].hitPoints;
         currntHealthDemon = Enemies[2].hitPoints;
