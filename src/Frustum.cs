@@ -19,14 +19,14 @@ public class Frustum : MonoBehaviour
     AudioSource laugh;
 
 
-    bool laughl;
+    bool laughed;
 
     public GameObject VisionBtn;
     void Start()
     {
         m_Renderer = GetComponent<Renderer>();
         laugh = GetComponent<AudioSource>();
-        laughl = false;
+        laughed = false;
 
         // Plays once at Start, whether or not the witch is visible.
         laugh.PlayOneShot(LaaughtSound);
@@ -58,9 +58,9 @@ public class Frustum : MonoBehaviour
 
                 // 5.4 per second whatever the frame rate, e.g. 0.09 per frame at 60 fps.
                 Player.GetComponent<FPSPlayer>().ApplyDamage(5.4f * Time.deltaTime, null, false);
-                if (laughl == false)
+                if (laughed == false)
                 {
-                    laughl = true;
+                    laughed = true;
                 }
 
             }

@@ -73,13 +73,13 @@ public class UIController : MonoBehaviour {
 
     [Separator("EnemyHealthBar")]
     public  GameObject[] AllOfEnemies;
-    private float currntHealth;
+    private float currentHealthSpider;
     private bool Counter;
-    private float currntHealthDemon;
+    private float currentHealthDemon;
     private bool CounterDemon;
-    private float currntHealthTree;
+    private float currentHealthTree;
     private bool CounterTree;
-    private float currntHealthWitch;
+    private float currentHealthWitch;
     private bool CounterWitch;
     public GameObject EnemyHeathBarImage;
     public GameObject EnemyHealthBarImagerDemon;
@@ -108,7 +108,7 @@ public class UIController : MonoBehaviour {
     public GameObject TreeotherThenArray;
 
     /// <summary>
-    /// Each currntHealth* starts at the boss's full hit points, so the first hit drops below it and
+    /// Each currentHealth* starts at the boss's full hit points, so the first hit drops below it and
     /// shows the bar. Every bar starts hidden.
     /// </summary>
     void Awake () {
@@ -121,10 +121,10 @@ public class UIController : MonoBehaviour {
         // reload, so it is reset here.
         Time.timeScale = 1;
         instance = this.gameObject.GetComponent<UIController>();
-        currntHealth = Enemies[0].hitPoints;
-        currntHealthTree = Enemies[1].hitPoints;
-        currntHealthDemon = Enemies[2].hitPoints;
-        currntHealthWitch = Enemies[3].hitPoints;
+        currentHealthSpider = Enemies[0].hitPoints;
+        currentHealthTree = Enemies[1].hitPoints;
+        currentHealthDemon = Enemies[2].hitPoints;
+        currentHealthWitch = Enemies[3].hitPoints;
         Counter = false;
         CounterDemon = false;
         CounterTree = false;
@@ -205,7 +205,7 @@ public class UIController : MonoBehaviour {
             ((SkinnedMeshRenderer)SeccondMesh.GetComponent<SkinnedMeshRenderer>()).enabled = true;
         }
         // Withc BAr
-        if (PlayerPrefs.GetInt("Witch") != 1 && AllOfEnemies[3].activeInHierarchy && currntHealthWitch > Enemies[3].hitPoints )
+        if (PlayerPrefs.GetInt("Witch") != 1 && AllOfEnemies[3].activeInHierarchy && currentHealthWitch > Enemies[3].hitPoints )
         {
 
             CounterWitch = true;
@@ -217,12 +217,12 @@ public class UIController : MonoBehaviour {
                 StopCoroutine("ShowHealthOfEnemyWitch");
                 StartCoroutine("ShowHealthOfEnemyWitch");
                 CounterWitch = false;
-                currntHealthWitch = Enemies[3].hitPoints;
+                currentHealthWitch = Enemies[3].hitPoints;
             }
 
         }
         // Demon Bar
-        if (PlayerPrefs.GetInt("Demon") != 1 && AllOfEnemies[2].activeInHierarchy && currntHealthDemon > Enemies[2].hitPoints )
+        if (PlayerPrefs.GetInt("Demon") != 1 && AllOfEnemies[2].activeInHierarchy && currentHealthDemon > Enemies[2].hitPoints )
         {
 
             CounterDemon = true;
@@ -233,12 +233,12 @@ public class UIController : MonoBehaviour {
                 StopCoroutine("ShowHealthOfEnemyDemon");
                 StartCoroutine("ShowHealthOfEnemyDemon");
                 CounterDemon = false;
-                currntHealthDemon = Enemies[2].hitPoints;
+                currentHealthDemon = Enemies[2].hitPoints;
             }
             
         }
         // tree bar
-        if (PlayerPrefs.GetInt("Tree") != 1 && AllOfEnemies[1].activeInHierarchy && currntHealthTree > Enemies[1].hitPoints)
+        if (PlayerPrefs.GetInt("Tree") != 1 && AllOfEnemies[1].activeInHierarchy && currentHealthTree > Enemies[1].hitPoints)
         {
 
             CounterTree = true;
@@ -249,12 +249,12 @@ public class UIController : MonoBehaviour {
                 StopCoroutine("ShowHealthOfEnemyTree");
                 StartCoroutine("ShowHealthOfEnemyTree");
                 CounterTree = false;
-                currntHealthTree = Enemies[1].hitPoints;
+                currentHealthTree = Enemies[1].hitPoints;
             }
             
         }
         // Spider Bar
-        if (PlayerPrefs.GetInt("Spider") != 1 && AllOfEnemies[0].activeInHierarchy && currntHealth > Enemies[0].hitPoints )
+        if (PlayerPrefs.GetInt("Spider") != 1 && AllOfEnemies[0].activeInHierarchy && currentHealthSpider > Enemies[0].hitPoints )
         {
 
             Counter = true;
@@ -265,7 +265,7 @@ public class UIController : MonoBehaviour {
                 StopCoroutine("ShowHealthOfEnemySpider");
                 StartCoroutine("ShowHealthOfEnemySpider");
                 Counter = false;
-                currntHealth = Enemies[0].hitPoints;
+                currentHealthSpider = Enemies[0].hitPoints;
             }
             
         }

@@ -196,14 +196,14 @@ public class WeaponSelection : MonoBehaviour
         CanvasGroupObjet.interactable = false;
         weaponStatusRef.GetComponent<WeaponStatus>().lockObject.SetActive(false);
         float timecount = 0;
-        float targertAngle = 0;
+        float targetAngle = 0;
         float currentangle = gunParent.transform.rotation.eulerAngles.y;
         float speed = 0;
-        targertAngle = (currentIndex-1) * (360 / (primaryGuns.Length -1));
+        targetAngle = (currentIndex-1) * (360 / (primaryGuns.Length -1));
         // Step size makes the lerp last about |angle difference|/5 steps of 0.05 s. For example, a
         // 100 degree turn takes 20 steps, about 1 s. A zero difference would divide by zero, so
         // 0.1 is used instead.
-        speed = 5 / (currentangle - targertAngle);
+        speed = 5 / (currentangle - targetAngle);
         if (speed < 0)
             speed *= -1;
 
@@ -212,14 +212,14 @@ public class WeaponSelection : MonoBehaviour
             speed = .1f;
         }
             Debug.Log("speed :" + speed);
-            Debug.Log("Target angle :" + targertAngle);
+            Debug.Log("Target angle :" + targetAngle);
             Debug.Log("currentangle :" + currentangle);
 
             do
             {
                 Debug.Log("came here");
                 timecount += speed;
-                float yRotation = Mathf.Lerp(currentangle, targertAngle, timecount);
+                float yRotation = Mathf.Lerp(currentangle, targetAngle, timecount);
                 gunParent.transform.eulerAngles = new Vector3(gunParent.transform.eulerAngles.x, yRotation, gunParent.transform.eulerAngles.z);
                 yield return new WaitForSeconds(0.05f);
             } while (timecount < 1);
