@@ -62,13 +62,11 @@ public class FaderScript : MonoBehaviour {
         }
         TextOut = false;
         Canvas_Group.interactable = true;
-        Canvas_Group.interactable = true;
     }
     public void FadeOut()
     {
         TextOut = true;
         TextIn = false;
-        Canvas_Group.interactable = false;
         Canvas_Group.interactable = false;
         foreach (GameObject o in enableObjects)
         {

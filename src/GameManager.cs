@@ -50,7 +50,7 @@ public class GameManager : MonoBehaviour {
         currentCross.text = "" + PlayerPrefs.GetInt("Cross");
         // PlayerPosition indexes PlayerSpawningPostions directly, so it must stay below the array
         // length.
-        Player.transform.position = PlayerSpawningPostions[(PlayerPrefs.GetInt("PlayerPosition"))].position;
+        Player.transform.position = PlayerSpawningPostions[PlayerPrefs.GetInt("PlayerPosition")].position;
         Player.transform.rotation = PlayerSpawningPostions[PlayerPrefs.GetInt("PlayerPosition")].rotation;
         if (PlayerPrefs.GetInt("SaveHumans") == 1)
         {
@@ -65,7 +65,7 @@ public class GameManager : MonoBehaviour {
         if (PlayerPrefs.GetInt("DogPosition") == 1)
         {
             NotEnimies[1].SetActive(false);
-            NotEnimies[1].transform.position = PlayerSpawningPostions[(PlayerPrefs.GetInt("PlayerPosition"))].position;
+            NotEnimies[1].transform.position = PlayerSpawningPostions[PlayerPrefs.GetInt("PlayerPosition")].position;
             NotEnimies[1].SetActive(true);
             DogAi.GetComponent<AI>().followPlayer = true;
             Cage[1].SetActive(false);

@@ -127,7 +127,7 @@ public class TreeFuckingTree : MonoBehaviour
         {
             print("6 per aa gya");
             MainTreeAnim.GetComponent<Animator>().SetInteger("AnimState", 10);
-            MainTree.GetComponent<CharacterDamage>().hitPoints = 00f;
+            MainTree.GetComponent<CharacterDamage>().hitPoints = 0f;
             MainTree.GetComponent<RemoveBody>().enabled = true;
             MainTree.GetComponent<AI>().enabled = false;
             mainTree = false;

@@ -201,8 +201,8 @@ public class UIController : MonoBehaviour {
         {
             AllOfEnemies[3].SetActive(true);
             withCube.SetActive(false);
-            ((SkinnedMeshRenderer)firstMesh.GetComponent<SkinnedMeshRenderer>()).enabled = true;
-            ((SkinnedMeshRenderer)SeccondMesh.GetComponent<SkinnedMeshRenderer>()).enabled = true;
+            firstMesh.GetComponent<SkinnedMeshRenderer>().enabled = true;
+            SeccondMesh.GetComponent<SkinnedMeshRenderer>().enabled = true;
         }
         // Withc BAr
         if (PlayerPrefs.GetInt("Witch") != 1 && AllOfEnemies[3].activeInHierarchy && currentHealthWitch > Enemies[3].hitPoints )
@@ -305,78 +305,67 @@ public class UIController : MonoBehaviour {
         switch (PlayerPrefs.GetInt("PlayerLevel"))
         {
             case 0:
-                var totalHealt0 = 0.5f;
-                for (float i = 0; i <= totalHealt0; i += 0.1f)
+                for (float i = 0; i <= 0.5f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 1:
-                var totalHealt = 0.5f;
-                for (float i = 0; i <= totalHealt; i += 0.1f)
+                for (float i = 0; i <= 0.5f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 2:
-                var totalHealt1 = 0.4f;
-                for (float i = 0; i <= totalHealt1; i += 0.1f)
+                for (float i = 0; i <= 0.4f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 3:
-                var totalHealt2 = 0.35f;
-                for (float i = 0; i <= totalHealt2; i += 0.1f)
+                for (float i = 0; i <= 0.35f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 4:
-                var totalHealt3 = 0.30f;
-                for (float i = 0; i <= totalHealt3; i += 0.1f)
+                for (float i = 0; i <= 0.30f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 5:
-                var totalHealt4 = 0.25f;
-                for (float i = 0; i <= totalHealt4; i += 0.1f)
+                for (float i = 0; i <= 0.25f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 6:
-                var totalHealt5 = 0.2f;
-                for (float i = 0; i <= totalHealt5; i += 0.1f)
+                for (float i = 0; i <= 0.2f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 7:
-                var totalHealt6 = 0.15f;
-                for (float i = 0; i <= totalHealt6; i += 0.1f)
+                for (float i = 0; i <= 0.15f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 8:
-                var totalHealt7 = 0.1f;
-                for (float i = 0; i <= totalHealt7; i += 0.1f)
+                for (float i = 0; i <= 0.1f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             case 9:
-                var totalHealt8 = 0.05f;
-                for (float i = 0; i <= totalHealt8; i += 0.1f)
+                for (float i = 0; i <= 0.05f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
                 break;
             default:
-                var totalHealt9 = 0.01f;
-                for (float i = 0; i <= totalHealt9; i += 0.1f)
+                for (float i = 0; i <= 0.01f; i += 0.1f)
                 {
                     XpOfPlayer.GetComponent<Image>().fillAmount = i;
                 }
@@ -571,7 +560,7 @@ public class UIController : MonoBehaviour {
 	public void CrossBtn()
 	{
 		if (PlayerPrefs.GetInt ("Cross") > 0) {
-			PlayerPrefs.SetInt ("Cross", (PlayerPrefs.GetInt ("Cross")) - 1);
+			PlayerPrefs.SetInt ("Cross", PlayerPrefs.GetInt ("Cross") - 1);
 			GameManagerObj.CrossCountFunc ();
 			Vector3 pos = player.transform.position;
 			pos.y = player.transform.position.y - 3f;

@@ -94,7 +94,7 @@ public class WeaponStatus : MonoBehaviour
                 pricePanel.SetActive(true);
                 // The price label must be the first child of pricePanel and carry a Text
                 // component.
-                pricePanel.transform.GetChild(0).transform.gameObject.GetComponent<Text>().text = "" + gunPrice.ToString();
+                pricePanel.transform.GetChild(0).GetComponent<Text>().text = gunPrice.ToString();
                 playBtn.SetActive(false);
             }
         }
@@ -111,7 +111,7 @@ public class WeaponStatus : MonoBehaviour
                 buyBtn.SetActive(true);
                 lockObject.SetActive(true);
                 pricePanel.SetActive(true);
-                pricePanel.transform.GetChild(0).transform.gameObject.GetComponent<Text>().text = "" + gunPrice.ToString();
+                pricePanel.transform.GetChild(0).GetComponent<Text>().text = gunPrice.ToString();
             }
         }
     }
