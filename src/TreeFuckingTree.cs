@@ -54,7 +54,8 @@ public class TreeFuckingTree : MonoBehaviour
             LivingTrees[0].SetActive(false);
             DeadTrees[0].SetActive(true);
             DeadTrees[0].GetComponent<Animator>().SetInteger("AnimState",5);
-            // Six trees take 6 × 335 = 2010 from the main tree. Line 527 sets it to 0 anyway.
+            // Six trees take 6 × 335 = 2010 from the main tree. The six-tree block below sets it to
+            // 0 anyway.
             MainTree.GetComponent<CharacterDamage>().hitPoints -= 335f;
             treeCounter++;
            
