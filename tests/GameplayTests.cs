@@ -17,7 +17,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G1_NewGameThenTheTaskListOnlyOnTheFirstLoad()
+    public void NewGameThenTheTaskListOnlyOnTheFirstLoad()
     {
         Time.timeScale = 0f;
         Do("load Gameplay");
@@ -30,7 +30,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G1_ContinueASavedGame()
+    public void ContinueASavedGame()
     {
         Save("PlayerPosition", "SaveHumans", "DogPosition", "Spider", "Tree", "Demon");
         PlayerPrefs.SetInt("PlayerPosition", 2);
@@ -50,7 +50,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G2_HudAndABossBarThatHides()
+    public void HudAndABossBarThatHides()
     {
         Do("load Gameplay", "set Player FPSPlayer.hitPoints 40", "set Spider CharacterDamage.hitPoints 1750");
         Assert.Equal("40", Text("HealthText"));
@@ -67,7 +67,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G3_StoryShowsTheBossesAndTellsTheDogStoryOnce()
+    public void StoryShowsTheBossesAndTellsTheDogStoryOnce()
     {
         Do("load Gameplay");
         Assert.False(On("TreeGroup") || On("Demon"));
@@ -97,7 +97,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G4_Pause()
+    public void Pause()
     {
         Do("load Gameplay", "click UI OnCLickPause");
         Assert.True(On("PauseDialog"));
@@ -114,7 +114,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G5_ReplayNextLevelAndHome()
+    public void ReplayNextLevelAndHome()
     {
         Do("load Gameplay");
         Get<UIController>("UI").OnCLickReplay();
@@ -132,7 +132,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G6_EndDialogs()
+    public void EndDialogs()
     {
         LevelsController.isGameOver = true;
         Do("load Gameplay", "click UI GameOver Eaten");
@@ -152,7 +152,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G7_Panels()
+    public void Panels()
     {
         Do("load Gameplay", "click UI CloseTaskList");
         Assert.False(On("TaskLists"));
@@ -167,7 +167,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G8_PlaceACross()
+    public void PlaceACross()
     {
         PlayerPrefs.SetInt("Cross", 1);
         Do("load Gameplay", "click UI CrossBtn");
@@ -188,7 +188,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G9_CrossHoldsAnEnemy()
+    public void CrossHoldsAnEnemy()
     {
         PlayerPrefs.SetInt("Cross", 1);
         Do("load Gameplay", "click UI CrossBtn", "enter CrossPrefab(Clone) ZombieFlesh");
@@ -204,7 +204,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G9_CrossHoldsTwoEnemiesAndFreesEach()
+    public void CrossHoldsTwoEnemiesAndFreesEach()
     {
         PlayerPrefs.SetInt("Cross", 1);
         Do("load Gameplay", "click UI CrossBtn", "enter CrossPrefab(Clone) ZombieFlesh", "enter CrossPrefab(Clone) Zombie2Flesh");
@@ -217,7 +217,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G10_FreeTheDog()
+    public void FreeTheDog()
     {
         Do("load Gameplay", "click DogCage OpenGate");
         Assert.True(Get<Animator>("DogCageDoor").enabled);
@@ -229,7 +229,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G11_FreeTheCaptivesAndAnUntaggedCageOnlyAnimates()
+    public void FreeTheCaptivesAndAnUntaggedCageOnlyAnimates()
     {
         Do("load Gameplay", "click OldCage OpenGate");
         Assert.True(Get<Animator>("OldCageDoor").enabled);
@@ -254,7 +254,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G12_SpiderFightSpawnsAndItsDeathIsSavedOnce()
+    public void SpiderFightSpawnsAndItsDeathIsSavedOnce()
     {
         Do("load Gameplay", "set Spider CharacterDamage.hitPoints 3000");
         Assert.Equal(1, Count("ZombiePrefab(Clone)"));
@@ -274,7 +274,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G12_MinionsStopAtTheCap()
+    public void MinionsStopAtTheCap()
     {
         Do("load Gameplay", "set Spider CharacterDamage.hitPoints 3000", "wait 60");
         Assert.Equal(5, Count("MinionPrefab(Clone)"));
@@ -283,7 +283,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G12_DemonAndWitchDeaths()
+    public void DemonAndWitchDeaths()
     {
         Do("load Gameplay");
         Save("Spider", "Tree");
@@ -300,7 +300,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G13_SixLinkedTrees()
+    public void SixLinkedTrees()
     {
         Do("load Gameplay");
         PlayerPrefs.SetInt("Spider", 1);
@@ -324,7 +324,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G14_TreeHazards()
+    public void TreeHazards()
     {
         Do("load Gameplay", "enter TreeDamage Player", "wait 2");
         Assert.Equal(100f, Get<FPSPlayer>("Player").hitPoints);
@@ -341,7 +341,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G15_PoisonWater()
+    public void PoisonWaterHurtsWhileThePlayerIsIn()
     {
         Do("load Gameplay", "enter PoisonWater Player");
         Assert.True(Get<AudioSource>("PoisonWater").isPlaying);
@@ -356,7 +356,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G16_WatchingWitch()
+    public void WatchingWitch()
     {
         Do("load Gameplay");
         Assert.Equal("Laugh", Get<AudioSource>("WitchMesh1").playedOnce.name);
@@ -374,7 +374,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G17_WitchComesAndGoes()
+    public void WitchComesAndGoes()
     {
         Do("load Gameplay");
         Assert.False(On("Witch") || On("EyeImage") || On("RedImage") || On("DogBarking"));
@@ -392,7 +392,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G17_WitchStaysOnceTheOtherBossesAreDone()
+    public void WitchStaysOnceTheOtherBossesAreDone()
     {
         Do("load Gameplay", "wait 80.5");
         Save("Spider", "Tree", "Demon");
@@ -401,14 +401,14 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G18_LoyalDog()
+    public void LoyalDog()
     {
         Do("load Gameplay", "set Dog AI.factionNum 2");
         Assert.Equal(1, Get<AI>("Dog").factionNum);
     }
 
     [Fact]
-    public void G19_PlantRespawn()
+    public void PlantRespawn()
     {
         Do("load Gameplay", "click PlantSpawner Invoker", "click PlantSpawner Invoker", "wait 4.8");
         Assert.Equal(0, Count("PlantPrefab(Clone)"));
@@ -418,7 +418,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G20_TimedObjects()
+    public void TimedObjects()
     {
         Do("load Gameplay", "wait 4.9");
         Assert.False(On("HunterLaser"));
@@ -438,7 +438,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G21_Fades()
+    public void Fades()
     {
         Do("load Gameplay", "wait 2");
         Assert.Equal(0.4f, Get<CanvasGroup>("BloodEffect").alpha, 0.02f);
@@ -457,14 +457,14 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void G22_RandomTip()
+    public void RandomTip()
     {
         Do("load Gameplay");
         Assert.Contains(Text("Tip"), Get<RandomText>("Tip").TipsList.Take(6));
     }
 
     [Fact]
-    public void G23_SmallButtons()
+    public void SmallButtons()
     {
         Do("load Gameplay", "click UI OnCLickLevelStart", "click UI enableHeadShotEffect", "click UI MoreGames");
         Assert.True(Get<AudioSource>("UI").isPlaying);

@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests : Play
 {
     [Fact]
-    public void M1_FirstVisitShowsTheSavedGun()
+    public void FirstVisitShowsTheSavedGun()
     {
         Do("load Main");
         Assert.Equal(1, PlayerPrefs.GetInt("Cross"));
@@ -19,7 +19,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M1_CarouselTurnsToALockedSavedGunAndKeepsItsTilt()
+    public void CarouselTurnsToALockedSavedGunAndKeepsItsTilt()
     {
         PrefsManager.setSelectedGun(3);
         PrefsManager.setTotalCash(250);
@@ -38,7 +38,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M2_PickAGun()
+    public void PickAGun()
     {
         Do("load Main", "click Menu OnClickGunButton 3");
         Assert.True(On("Card3") && On("BigImage3"));
@@ -50,7 +50,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M3_BuyAGunWithEnoughCash()
+    public void BuyAGunWithEnoughCash()
     {
         PrefsManager.setTotalCash(800);
         Do("load Main", "click Menu OnClickGunButton 1", "click Menu OnClickBuy true");
@@ -68,7 +68,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M3_TooLittleCash()
+    public void TooLittleCash()
     {
         Do("load Main", "click Menu OnClickGunButton 1", "click Menu OnClickBuy true");
         Assert.True(On("StorePanel"));
@@ -86,7 +86,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M3_SecondaryAndCrossPopupsWithEnoughCash()
+    public void SecondaryAndCrossPopupsWithEnoughCash()
     {
         PrefsManager.setTotalCash(300);
         Do("load Main", "click Menu OnClickBuy false");
@@ -100,7 +100,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M4_BuyCrossesUpToEight()
+    public void BuyCrossesUpToEight()
     {
         PrefsManager.setTotalCash(750);
         Do("load Main", "click Menu OnClickGunButton 2", "click Menu OnClickBuy true");
@@ -124,7 +124,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M5_GunCategory()
+    public void GunCategory()
     {
         Do("load Main", "click Menu onClickGunsCatoguryButton Secondary");
         Assert.False(On("GunPanel") || On("GunCarousel"));
@@ -135,7 +135,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M6_MenuTabs()
+    public void MenuTabs()
     {
         Do("load Main", "click Menu OpenShop");
         Assert.True(On("StorePanel"));
@@ -152,7 +152,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M7_UnlockAllIsUnpaid()
+    public void UnlockAllIsUnpaid()
     {
         Do("load Main", "click Menu UnLockAll");
         Assert.True(On("UnlockPanel"));
@@ -167,7 +167,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M8_StoreItems()
+    public void StoreItems()
     {
         Do("load Main", "click Menu OpenShop", "wait 0.1");
         Assert.True(On("StoreItem0"));
@@ -183,7 +183,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M9_ClickSoundOnlyWhenSoundsAreOn()
+    public void ClickSoundOnlyWhenSoundsAreOn()
     {
         Do("load Main", "click Menu sounds");
         Assert.Null(Get<AudioSource>("Menu").playedOnce);
